@@ -1,0 +1,18 @@
+using System;
+
+namespace TransactionBuilder.Annotations
+{
+    [Flags]
+    public enum ImplicitUseKindFlags
+    {
+        /// <summary>
+        /// Default is 7: Access 1, Assign 2 and fixed-signature instantiation 4. The
+        /// unfixed-signature flag 8 is excluded.
+        /// </summary>
+        Default = Access | Assign | InstantiatedWithFixedConstructorSignature,
+        Access = 1,
+        Assign = 2,
+        InstantiatedWithFixedConstructorSignature = 4,
+        InstantiatedNoFixedConstructorSignature = 8,
+    }
+}
