@@ -1,0 +1,101 @@
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using TransactionBuilder.Models;
+
+namespace TransactionBuilder.ViewModels {
+    /// <summary>
+    /// The main window's view model. It rebuilds the request whenever a parameter or the route
+    /// changes: the XL2 assembly takes the XML request, the RCM and OePc routes the switch form.
+    /// </summary>
+    public class ViewModelMainWindow : INotifyPropertyChanged {
+        private readonly TransactionBuilderModel _model = new TransactionBuilderModel();
+        private readonly Xl2ParamConverter _converter = new Xl2ParamConverter();
+        private readonly Xl2ParameterBuilderViewModel _xl2ParameterBuilderVM = new Xl2ParameterBuilderViewModel();
+        private IntegrationTypes _integrationType;
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        public ViewModelMainWindow() {
+            _model.ParametersChanged += (sender, e) => OnPropertyChanged(nameof(CurrentParameters));
+            _xl2ParameterBuilderVM.ParametersChanged += (sender, e) => UpdateParameters();
+            // The model has no endpoint until one is set.
+            IntegrationType = IntegrationTypes.DirectToRcm;
+        }
+
+        public Xl2ParameterBuilderViewModel Xl2ParameterBuilderVM {
+            get {
+                return _xl2ParameterBuilderVM;
+            }
+        }
+
+        public IntegrationTypes IntegrationType {
+            get {
+                return _integrationType;
+            }
+            set {
+                _model.SetIntegration(value);
+                _integrationType = value;
+                OnPropertyChanged();
+                UpdateParameters();
+            }
+        }
+
+        public string RcmAddress {
+            get {
+                return _model.RcmAddress;
+            }
+            set {
+                _model.RcmAddress = value;
+                OnPropertyChanged();
+            }
+        }
+
+        public FormatEnum Format {
+            get {
+                return _model.RcmUseXML ? FormatEnum.XML : FormatEnum.JSON;
+            }
+            set {
+                _model.RcmUseXML = value == FormatEnum.XML;
+                OnPropertyChanged();
+            }
+        }
+
+        public string Xl2AssemblyLocation {
+            get {
+                return _model.Xl2AssemblyLocation;
+            }
+            set {
+                _model.Xl2AssemblyLocation = value;
+                OnPropertyChanged();
+            }
+        }
+
+        public string OePcAssemblyLocation {
+            get {
+                return _model.OePcAssemblyLocation;
+            }
+            set {
+                _model.OePcAssemblyLocation = value;
+                OnPropertyChanged();
+            }
+        }
+
+        public string CurrentParameters {
+            get {
+                return _model.CurrentParameters;
+            }
+        }
+
+        private void UpdateParameters() {
+            if (IntegrationType == IntegrationTypes.DirectToXl2) {
+                _model.UpdateParameters(_converter.ConvertToXml(_xl2ParameterBuilderVM.Parameters));
+            } else {
+                _model.UpdateParameters(_converter.ConvertToXlCommandLine(_xl2ParameterBuilderVM.Parameters));
+            }
+        }
+
+        protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null) {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+    }
+}
