@@ -10,5 +10,17 @@ namespace TransactionBuilder {
             InitializeComponent();
             DataContext = new ViewModelMainWindow();
         }
+
+        private void _buttonExecute_OnClick(object sender, RoutedEventArgs e) {
+            (DataContext as ViewModelMainWindow).Execute();
+        }
+
+        private void _buttonRcmStatus_OnClick(object sender, RoutedEventArgs e) {
+            (DataContext as ViewModelMainWindow).RcmStatus();
+        }
+
+        private void _buttonRcmCancel_OnClick(object sender, RoutedEventArgs e) {
+            (DataContext as ViewModelMainWindow).RcmCancel();
+        }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using TransactionBuilder.Models;
@@ -12,6 +13,9 @@ namespace TransactionBuilder.ViewModels {
         private readonly Xl2ParamConverter _converter = new Xl2ParamConverter();
         private readonly Xl2ParameterBuilderViewModel _xl2ParameterBuilderVM = new Xl2ParameterBuilderViewModel();
         private IntegrationTypes _integrationType;
+        private string _status;
+        private string _output;
+        private string _sessionId;
 
         public event PropertyChangedEventHandler PropertyChanged;
 
@@ -84,6 +88,58 @@ namespace TransactionBuilder.ViewModels {
             get {
                 return _model.CurrentParameters;
             }
+        }
+
+        public string Status {
+            get {
+                return _status;
+            }
+            set {
+                _status = value;
+                OnPropertyChanged();
+            }
+        }
+
+        public string Output {
+            get {
+                return _output;
+            }
+            set {
+                _output = value;
+                OnPropertyChanged();
+            }
+        }
+
+        public string SessionId {
+            get {
+                return _sessionId;
+            }
+            set {
+                _sessionId = value;
+                OnPropertyChanged();
+            }
+        }
+
+        /// <summary>
+        /// Sends the request through the chosen route in the background. The routes report their
+        /// progress, which goes to Status; the answer goes to Output.
+        /// </summary>
+        public void Execute() {
+            // DirectToRcm puts the request into its URL as it is, so it is encoded here.
+            string input = IntegrationType == IntegrationTypes.DirectToRcm ? Uri.EscapeDataString(CurrentParameters) : CurrentParameters;
+            var worker = new BackgroundWorker { WorkerReportsProgress = true };
+            worker.DoWork += (sender, e) => e.Result = _model.Process(input, worker);
+            worker.ProgressChanged += (sender, e) => Status = e.UserState as string;
+            worker.RunWorkerCompleted += (sender, e) => Output = e.Result as string;
+            worker.RunWorkerAsync();
+        }
+
+        public void RcmStatus() {
+            Output = _model.RcmIntegration.Status(SessionId);
+        }
+
+        public void RcmCancel() {
+            Output = _model.RcmIntegration.Cancel(SessionId);
         }
 
         private void UpdateParameters() {
