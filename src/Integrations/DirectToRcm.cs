@@ -70,6 +70,7 @@ namespace TransactionBuilder.Integrations {
         private string SendDataToRcm(string request, string endpointName, string parameterName) {
             // declare empty strings to contain responses
             string responseText;
+            WebResponse objResponse = null;
 
             try {
                 string url = Location;
@@ -88,7 +89,7 @@ namespace TransactionBuilder.Integrations {
                 request2.ContentType = (UseXML) ? "application/xml" : "application/json";
 
                 // Send Request
-                WebResponse objResponse = request2.GetResponse();
+                objResponse = request2.GetResponse();
 
                 // Get Response Stream
                 Stream stream = objResponse.GetResponseStream();
@@ -112,6 +113,10 @@ namespace TransactionBuilder.Integrations {
             } catch (Exception e) {
                 // If there was an error fill whatever we got as the response text.
                 responseText = "Exception Getting response: " + e.Message;
+            } finally {
+                // Closing the response frees its connection, also when there is no stream or
+                // reading fails.
+                objResponse?.Close();
             }
 
             // Return the text retrieved from the Response.

@@ -56,8 +56,7 @@ namespace TransactionBuilder.Models
             }
 
             catch (Exception e) {
-                var result = "Exception in Conversion Method - ConvertToXml";
-                return result;
+                throw new InvalidOperationException("Exception in Conversion Method - ConvertToXml: " + e.Message, e);
             }
         }
 

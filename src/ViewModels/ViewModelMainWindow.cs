@@ -16,6 +16,7 @@ namespace TransactionBuilder.ViewModels {
         private string _status;
         private string _output;
         private string _sessionId;
+        private string _parametersError;
 
         public event PropertyChangedEventHandler PropertyChanged;
 
@@ -125,6 +126,11 @@ namespace TransactionBuilder.ViewModels {
         /// progress, which goes to Status; the answer goes to Output.
         /// </summary>
         public void Execute() {
+            // A request that could not be built is not sent.
+            if (_parametersError != null) {
+                Output = _parametersError;
+                return;
+            }
             // DirectToRcm puts the request into its URL as it is, so it is encoded here.
             string input = IntegrationType == IntegrationTypes.DirectToRcm ? Uri.EscapeDataString(CurrentParameters) : CurrentParameters;
             var worker = new BackgroundWorker { WorkerReportsProgress = true };
@@ -143,10 +149,17 @@ namespace TransactionBuilder.ViewModels {
         }
 
         private void UpdateParameters() {
-            if (IntegrationType == IntegrationTypes.DirectToXl2) {
-                _model.UpdateParameters(_converter.ConvertToXml(_xl2ParameterBuilderVM.Parameters));
-            } else {
-                _model.UpdateParameters(_converter.ConvertToXlCommandLine(_xl2ParameterBuilderVM.Parameters));
+            _parametersError = null;
+            try {
+                if (IntegrationType == IntegrationTypes.DirectToXl2) {
+                    _model.UpdateParameters(_converter.ConvertToXml(_xl2ParameterBuilderVM.Parameters));
+                } else {
+                    _model.UpdateParameters(_converter.ConvertToXlCommandLine(_xl2ParameterBuilderVM.Parameters));
+                }
+            } catch (InvalidOperationException e) {
+                // The request box shows why the request could not be built.
+                _parametersError = e.Message;
+                _model.UpdateParameters(e.Message);
             }
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text.Json;
@@ -29,6 +30,10 @@ namespace TransactionBuilder.Tests {
             Assert.Equal("CREDITSALE", response.Element("TRANSACTIONTYPE").Value);
             Assert.Equal("APPROVED", response.Element("RESULT").Value);
             Assert.Equal(new[] { "Executing Xl2 Assembly...", "Loading Xl2 Assembly...", "Executing Transaction...", "Finalizing..." }, statuses);
+
+            // A value XML cannot hold stops the request from being built, and so from being sent.
+            window.Xl2ParameterBuilderVM.Parameters[0].Value = "CREDITSALE\u0001";
+            Assert.StartsWith("Exception in Conversion Method - ConvertToXml: ", Execute(window));
         }
 
         [Fact]
@@ -68,6 +73,32 @@ namespace TransactionBuilder.Tests {
             var window = new ViewModelMainWindow { RcmAddress = "http://localhost:" + FreePort() };
 
             Assert.StartsWith("Exception Getting response: ", Execute(window));
+        }
+
+        [Fact]
+        public void RcmRouteFreesTheConnectionOfAnAnswerItCannotDecode() {
+            string address = "http://localhost:" + FreePort();
+            var server = new HttpListener();
+            server.Prefixes.Add(address + "/");
+            server.Start();
+            var clientPorts = new List<int>();
+            ThreadPool.QueueUserWorkItem(state => {
+                for (int i = 0; i < 2; i++) {
+                    var context = server.GetContext();
+                    clientPorts.Add(context.Request.RemoteEndPoint.Port);
+                    context.Response.ContentType = "text/plain; charset=x-unknown";
+                    context.Response.Close(new byte[] { 0x6F, 0x6B }, false);
+                }
+            });
+            var window = new ViewModelMainWindow { RcmAddress = address, SessionId = "1" };
+
+            window.RcmStatus();
+            window.RcmStatus();
+            server.Stop();
+
+            Assert.StartsWith("Exception Getting response: ", window.Output);
+            // The second request can reuse the first one's connection only once that response is closed.
+            Assert.Single(clientPorts.Distinct());
         }
 
         [Fact]
