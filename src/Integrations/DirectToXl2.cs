@@ -40,7 +40,7 @@ namespace TransactionBuilder.Integrations {
             _inputText = input;
             _worker = worker;
             _worker.ReportProgress(0, "Executing Xl2 Assembly...");
-            Excecute();
+            Execute();
             return _outputText;
         }
 
@@ -59,18 +59,18 @@ namespace TransactionBuilder.Integrations {
                 _xpressLink2Dll = Assembly.LoadFrom(_location);
                 _xpressLink2Dllclasses = new Dictionary<string, DllClass>();
                 // Use reflection to get a list of the classes in the Dll.
-                foreach (Type T in _xpressLink2Dll.GetExportedTypes()) {
-                    if (T.IsClass) {
+                foreach (Type type in _xpressLink2Dll.GetExportedTypes()) {
+                    if (type.IsClass) {
                         // Abstract classes are skipped. Every other class is created with its
                         // parameterless constructor, and one without it throws and stops the load.
-                        if (!T.Attributes.ToString().Contains("Abstract")) {
-                            var myclass = new DllClass {
-                                DllClassObj = Activator.CreateInstance(T),
-                                DllClassType = T
+                        if (!type.Attributes.ToString().Contains("Abstract")) {
+                            var dllClass = new DllClass {
+                                DllClassObj = Activator.CreateInstance(type),
+                                DllClassType = type
                             };
                             // Classes are keyed by simple name, so two classes with the same name
                             // in different namespaces make Add throw.
-                            _xpressLink2Dllclasses.Add(T.Name, myclass);
+                            _xpressLink2Dllclasses.Add(type.Name, dllClass);
                         }
                     }
                 }
@@ -81,17 +81,16 @@ namespace TransactionBuilder.Integrations {
         /// Every failure, including a failed load or invocation, ends up as text in _outputText
         /// instead of propagating.
         /// </summary>
-        private void Excecute() {
+        private void Execute() {
             try {
                 // CHECK ASSEMBLY
                 if (File.Exists(Location)) {
 
                     LoadXPressLink2Dll();
                   
-                    string throwAway = string.Empty;
                     // args[1] is the slot for the method's output argument. Reflection writes
                     // by-ref results back into this array.
-                    object[] args = { _inputText, throwAway };
+                    object[] args = { _inputText, string.Empty };
                     _worker.ReportProgress(0, "Executing Transaction...");
                     InvokeMethod("XLEmv", "Execute", args);
                     _worker.ReportProgress(0, "Finalizing...");
@@ -107,7 +106,7 @@ namespace TransactionBuilder.Integrations {
             DllClass theDllClass;
             if (_xpressLink2Dllclasses.TryGetValue(className, out theDllClass)) {
                 theDllClass.DllClassType.InvokeMember(methodName, BindingFlags.InvokeMethod, null, theDllClass.DllClassObj, args);
-                // Reads the output from args[1]. A null there throws, which is caught in Excecute.
+                // Reads the output from args[1]. A null there throws, which is caught in Execute.
                 _outputText = args[1].ToString();
             } else {
                 _outputText = "XL2 Class not found:  " + className;
