@@ -74,22 +74,22 @@ namespace TransactionBuilder.Integrations {
 
             try {
                 string url = Location;
-                HttpWebRequest request2;
+                HttpWebRequest webRequest;
                 // The request is appended as is, so it must already be URL-encoded. An unencoded &
                 // or # would split or cut the query. Location must not end in "/", or the path
                 // gets a doubled slash.
                 url += "/" + endpointName + "?" + parameterName + "=" + request;
 
-                request2 = (HttpWebRequest)WebRequest.Create(url);
-                request2.KeepAlive = true;
+                webRequest = (HttpWebRequest)WebRequest.Create(url);
+                webRequest.KeepAlive = true;
                 // 180000 ms is three minutes.
-                request2.Timeout = 180000;
-                request2.Method = "GET";
+                webRequest.Timeout = 180000;
+                webRequest.Method = "GET";
                 // A GET has no body, so this header is the only place the chosen format is stated.
-                request2.ContentType = (UseXML) ? "application/xml" : "application/json";
+                webRequest.ContentType = (UseXML) ? "application/xml" : "application/json";
 
                 // Send Request
-                objResponse = request2.GetResponse();
+                objResponse = webRequest.GetResponse();
 
                 // Get Response Stream
                 Stream stream = objResponse.GetResponseStream();
