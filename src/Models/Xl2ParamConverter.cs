@@ -41,15 +41,13 @@ namespace TransactionBuilder.Models
                 }
 
                 var root = new XElement(XmlConvert.EncodeName("REQUEST"));
-                var chck = (IDictionary<string, object>) Params;
+                var parameters = (IDictionary<string, object>) Params;
                 // Keys are encoded so names that are not valid in XML do not make XElement throw.
                 // For example, "A B" becomes "A_x0020_B".
-                var property = from prop in chck 
-                               let n = new { prop, name = XmlConvert.EncodeName(prop.Key) }
-                               let a = new { n, val = n.prop.Value }
-                               let b = new { a, value = new XElement(a.n.name, a.val) }
-                               where b.value != null
-                               select b.value;
+                var property = from prop in parameters
+                               let value = new XElement(XmlConvert.EncodeName(prop.Key), prop.Value)
+                               where value != null
+                               select value;
                 root.Add(property);
 
                 return root.ToString();
@@ -92,7 +90,7 @@ namespace TransactionBuilder.Models
             }
 
             catch (Exception e) {
-                return "Exception in Conversion Method - ConvertToXlCommandLine"; ;
+                return "Exception in Conversion Method - ConvertToXlCommandLine";
             }
         }
 
