@@ -70,8 +70,7 @@ namespace TransactionBuilder.Models
             OnParametersChanged(EventArgs.Empty);
         }
         protected virtual void OnParametersChanged(EventArgs e) {
-            EventHandler eventHandler = ParametersChanged;
-            eventHandler?.Invoke(this, e);
+            ParametersChanged?.Invoke(this, e);
         }
 
         public void SetIntegration(IntegrationTypes integration) {
